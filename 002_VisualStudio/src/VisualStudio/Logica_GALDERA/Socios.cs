@@ -1,0 +1,16 @@
+using System.Data;
+
+namespace Logica_GALDERA
+{
+    public class Socios
+    {
+        private Datos_GALDERA.Socios objDatosSocios = new Datos_GALDERA.Socios();
+
+        public DataTable TraerTodo()
+        {
+            DataTable dtResultado = new DataTable();
+            dtResultado = objDatosSocios.TraerTodo();
+            return dtResultado;
+        }
+    }
+}
