@@ -1,0 +1,34 @@
+using System.Data;
+using System.IO;
+using ClosedXML.Excel;
+using Xunit;
+
+namespace Pruebas
+{
+    public class PruebasArchExcel
+    {
+        [Fact]
+        public void GuardaLaTablaEnLaHojaConSuEncabezado()
+        {
+            DataTable lTabla = new DataTable();
+            lTabla.Columns.Add("Apellido", typeof(string));
+            lTabla.Columns.Add("Edad", typeof(int));
+            lTabla.Rows.Add("Perez", 40);
+            lTabla.Rows.Add("Gomez", 31);
+            string lArchivo = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+
+            new Logica_GALDERA.ArchExcel().guardarArchivoExcel(lTabla, "Socios", lArchivo);
+
+            using XLWorkbook lLibro = new XLWorkbook(lArchivo);
+            IXLWorksheet lHoja = lLibro.Worksheet(1);
+            Assert.Equal("Socios", lHoja.Name);
+            Assert.Equal("Apellido", lHoja.Cell(1, 1).GetString());
+            Assert.Equal("Edad", lHoja.Cell(1, 2).GetString());
+            Assert.Equal("Gomez", lHoja.Cell(3, 1).GetString());
+            Assert.Equal(31, lHoja.Cell(3, 2).GetValue<int>());
+            Assert.Equal("Documento: " + Path.GetFileNameWithoutExtension(lArchivo) + " generado con CleverExportadorExcel",
+                lHoja.PageSetup.Header.Center.GetText(XLHFOccurrence.OddPages));
+            File.Delete(lArchivo);
+        }
+    }
+}
