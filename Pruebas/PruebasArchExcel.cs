@@ -11,24 +11,22 @@ namespace Pruebas
         public void GuardaLaTablaEnLaHojaConSuEncabezado()
         {
             DataTable lTabla = new DataTable();
-            lTabla.Columns.Add("Apellido", typeof(string));
+            lTabla.Columns.Add("Apellido");
             lTabla.Columns.Add("Edad", typeof(int));
             lTabla.Rows.Add("Perez", 40);
             lTabla.Rows.Add("Gomez", 31);
-            string lArchivo = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+            string lArchivo = Path.GetTempPath() + "Prueba.xlsx";
 
             new Logica_GALDERA.ArchExcel().guardarArchivoExcel(lTabla, "Socios", lArchivo);
 
             using XLWorkbook lLibro = new XLWorkbook(lArchivo);
             IXLWorksheet lHoja = lLibro.Worksheet(1);
             Assert.Equal("Socios", lHoja.Name);
-            Assert.Equal("Apellido", lHoja.Cell(1, 1).GetString());
-            Assert.Equal("Edad", lHoja.Cell(1, 2).GetString());
-            Assert.Equal("Gomez", lHoja.Cell(3, 1).GetString());
-            Assert.Equal(31, lHoja.Cell(3, 2).GetValue<int>());
-            Assert.Equal("Documento: " + Path.GetFileNameWithoutExtension(lArchivo) + " generado con CleverExportadorExcel",
-                lHoja.PageSetup.Header.Center.GetText(XLHFOccurrence.OddPages));
-            File.Delete(lArchivo);
+            Assert.Equal("Apellido", lHoja.Cell("A1").GetString());
+            Assert.Equal("Edad", lHoja.Cell("B1").GetString());
+            Assert.Equal("Gomez", lHoja.Cell("A3").GetString());
+            Assert.Equal(31, lHoja.Cell("B3").GetValue<int>());
+            Assert.Equal("Documento: Prueba generado con CleverExportadorExcel", lHoja.PageSetup.Header.Center.GetText(XLHFOccurrence.OddPages));
         }
     }
 }
