@@ -6,7 +6,7 @@ namespace Pruebas
 {
     public class PruebasUsuarios
     {
-        private static object[] objVigente = { 1, 1, 20111222, "DNI", "A1", "Perez", "Juan", "Calle 1", "1000", "4444", "54", "11", "5555", "jp@a.com", "31/12/2099", "15/03/1980", DateTime.Now.Year - 1980 };
+        private static object[] objVigente = { 1, 1, 20111222, "DNI", "A1", "Perez", "Juan", "Calle 1", "1000", "4444", "54", "11", "5555", "jp@a.com", "31/12/2099", "31/12/1980", DateTime.Now.AddDays(1).Year - 1981 };
 
         static PruebasUsuarios()
         {
