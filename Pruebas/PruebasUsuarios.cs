@@ -10,7 +10,7 @@ namespace Pruebas
 
         static PruebasUsuarios()
         {
-            ServidorSql.Iniciar(14331, "../../../../001_DatosGALDERA/src/Datos_GALDERA/Usuarios.sql", "../../../../stubs/SqlServer/Datos.sql");
+            ServidorSql.Iniciar(14331, "../../../../Datos_GALDERA/Usuarios.sql", "../../../../stubs/SqlServer/Datos.sql");
         }
 
         [Fact]
