@@ -8,9 +8,7 @@ namespace Logica_GALDERA
 
         public DataTable TraerTodo()
         {
-            DataTable dtResultado = new DataTable();
-            dtResultado = objDatosSocios.TraerTodo();
-            return dtResultado;
+            return objDatosSocios.TraerTodo();
         }
     }
 }
