@@ -8,10 +8,10 @@ namespace Datos_GALDERA
         public void guardarArchivoExcel(DataTable pDTable, string pNombreHoja, string pNombreArchivo)
         {
             var wb = new XLWorkbook();
-            string pNombre = System.IO.Path.GetFileNameWithoutExtension(pNombreArchivo);
+            string lNombre = System.IO.Path.GetFileNameWithoutExtension(pNombreArchivo);
 
             wb.Worksheets.Add(pDTable, pNombreHoja);
-            wb.Worksheet(pNombreHoja).PageSetup.Header.Center.AddText("Documento: " + pNombre + " generado con CleverExportadorExcel");
+            wb.Worksheet(pNombreHoja).PageSetup.Header.Center.AddText("Documento: " + lNombre + " generado con CleverExportadorExcel");
             wb.SaveAs(pNombreArchivo);
         }
 
